@@ -105,10 +105,12 @@ public class GameTests {
 	[Fact]
 	public void debugDisableLoseIgnoresLosingConditions () {
 		var log = new StringWriter ();
+		var stdout = Console.Out;
 		Console.SetOut (log);
 		resources.debugDisableLose = true;
 		resources.spendCoins (1);
 		resources.SendMessage ("Update");
+		Console.SetOut (stdout);
 		Assert.Null (gameController.gameOverText.text);
 		Assert.Contains ("ignoring losing conditions", log.ToString ());
 	}
