@@ -180,7 +180,7 @@ public class ResourcesManager : MonoBehaviour {
 	}
 
 	public void decreaseSuspicion(int amount) {
-		suspicion += amount;
+		suspicion -= amount;
 		UpdateResources ();
 	}
 
@@ -205,7 +205,7 @@ public class ResourcesManager : MonoBehaviour {
 	}
 
 	public void loseHealth(int amount) {
-		health += amount;
+		health -= amount;
 		UpdateResources();
 	}
 

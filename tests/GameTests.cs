@@ -59,9 +59,9 @@ public class GameTests {
 		resources.gainCoins (20);
 		resources.spendCoins (5);
 		resources.gainHealth (-30);
-		resources.loseHealth (-10);
+		resources.loseHealth (10);
 		resources.increaseSuspicion (40);
-		resources.decreaseSuspicion (-15);
+		resources.decreaseSuspicion (15);
 		Assert.Equal (new[] { 6, 15, 60, 25 }, held ());
 		Assert.Equal ("SUSPICION: <color=red>25<b>/100</b></color>", resources.suspicionText.text);
 	}
